@@ -1,0 +1,48 @@
+using System;
+using System.Runtime.Serialization;
+using System.Xml.Serialization;
+
+namespace ObleNo.DTO.DynamicQuery
+{
+    /// <summary>
+    /// A DTO that describes data source columns such as database columns for a table.
+    /// <remarks>
+    /// Read the index from databases such as DataTables to map index-to-column.
+    /// </remarks>
+    /// </summary>
+    [DataContract]
+    [Serializable]
+    public class DynamicDataSourceColumn
+    {
+        [DataMember]
+        public int Index { get; set; }
+
+        [DataMember]
+        public string Name { get; set; }
+
+        [XmlIgnore]
+        [IgnoreDataMember]
+        public Type Type { get; set; }
+
+        /// <summary>
+        /// The Type property is excluded from both serializers. XmlSerializer carries the type
+        /// through this public string instead.
+        /// </summary>
+        public string TypeName
+        {
+            get => Type.FullName;
+            // Type.GetType with a name that is not assembly-qualified resolves only types from the
+            // calling assembly or the core library. Any other type yields null.
+            set => Type = Type.GetType(value);
+        }
+
+        public DynamicDataSourceColumn(int index, string name, Type type)
+        {
+            Index = index;
+            Name = name;
+            Type = type;
+        }
+
+        public DynamicDataSourceColumn() { }
+    }
+}
