@@ -58,4 +58,20 @@ namespace ObleNo.DTO.DynamicQuery
             }
         }
     }
+
+    /// <summary>
+    /// Typed form of <see cref="DynamicContextObject"/>. Value and UntypedValue are one stored
+    /// value under two names, so what is set through either reads back through the other.
+    /// </summary>
+    [DataContract]
+    [Serializable]
+    public class DynamicContextObject<T> : DynamicContextObject
+    {
+        [DataMember]
+        public T Value
+        {
+            get => UntypedValue is T value ? value : default;
+            set => UntypedValue = value;
+        }
+    }
 }
