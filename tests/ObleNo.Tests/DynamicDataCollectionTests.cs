@@ -181,6 +181,30 @@ namespace ObleNo.Tests
         }
 
         [Fact]
+        public void ComplexNodesJoinAnOrChildWithoutKeepingEveryRow()
+        {
+            var node = new QueryWhere
+            {
+                IsComplex = true,
+                Predicate = new List<QueryWhere>
+                {
+                    Leaf("Name", PredicateOperator.StartsWith, DynamicContextObject.Create("a")),
+                    Leaf("Name", PredicateOperator.Equals, DynamicContextObject.Create("BOB"), PredicateCondition.Or),
+                },
+            };
+
+            Assert.Equal(new[] { "Anna", "bob" }, Where(node));
+        }
+
+        [Fact]
+        public void AnOrLeafKeepsOnlyItsMatches()
+        {
+            var filter = Leaf("Name", PredicateOperator.Equals, DynamicContextObject.Create("bob"), PredicateCondition.Or);
+
+            Assert.Equal(new[] { "bob" }, Where(filter));
+        }
+
+        [Fact]
         public void ALeafWithoutConditionThrows()
         {
             var filter = Leaf("Name", PredicateOperator.Equals, DynamicContextObject.Create("bob"), 0);

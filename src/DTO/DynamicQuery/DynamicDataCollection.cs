@@ -163,7 +163,7 @@ namespace ObleNo.DTO.DynamicQuery
                     break;
 
                 case QueryWhere.PredicateCondition.Or:
-                    predicate = predicate.Or(x => Matches(x, queryWhere));
+                    predicate = PredicateBuilderExtension.False<DynamicDataRow>().Or(x => Matches(x, queryWhere));
                     break;
                 
                 default:
