@@ -96,6 +96,20 @@ namespace ObleNo.Tests
         }
 
         [Fact]
+        public void AResultFromANullExceptionFailsWithoutDetails()
+        {
+            OperationResult[] results = { new Result((Exception)null), new Error((Exception)null), new Result<int>((Exception)null), new Error<int>((Exception)null) };
+
+            foreach (var result in results)
+            {
+                Assert.False(result.Successful);
+                Assert.Null(result.ExceptionDto);
+                Assert.Null(result.ShortMessage);
+                Assert.Equal("\n", result.DetailedMessage);
+            }
+        }
+
+        [Fact]
         public void WithoutExceptionDetailsTheExceptionGettersReturnNull()
         {
             var result = new Error("failed");

@@ -133,7 +133,10 @@ namespace ObleNo.DTO.Common
         /// </summary>
         public OperationResult(Exception exception, bool throwException = false)
         {
-            ExceptionDto = new ExceptionDto(exception);
+            if (exception != null)
+            {
+                ExceptionDto = new ExceptionDto(exception);
+            }
             ThrowException = throwException;
             Successful = false;
             ShortMessage = exception?.GetBaseException().Message;
