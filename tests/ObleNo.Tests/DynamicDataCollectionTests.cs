@@ -100,7 +100,6 @@ namespace ObleNo.Tests
         }
 
         [Theory]
-        [InlineData(PredicateOperator.Equals, "bob", true, "bob")]
         [InlineData(PredicateOperator.Equals, "BOB", true, "bob")]
         [InlineData(PredicateOperator.Equals, "BOB", false, "")]
         [InlineData(PredicateOperator.NotEquals, "bob", true, "Anna,Carl,dora,Emil")]

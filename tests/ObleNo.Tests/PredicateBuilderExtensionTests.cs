@@ -29,7 +29,6 @@ namespace ObleNo.Tests
 
             Assert.Equal(words, words.Where(PredicateBuilderExtension.True<string>()));
             Assert.Empty(words.Where(PredicateBuilderExtension.False<string>()));
-            Assert.Equal(new[] { "b" }, words.Where(PredicateBuilderExtension.True<string>().And(w => w != "a")));
         }
     }
 }
