@@ -31,7 +31,7 @@ namespace ObleNo.Tests
         }
 
         [Fact]
-        public void TryAddKeepsTheFirstValueAndSettingTwiceThrows()
+        public void TryAddKeepsTheFirstValueAndSettingAgainReplaces()
         {
             var row = new DynamicDataRow();
             Assert.True(row.TryAdd("Name", "Anna"));
@@ -39,7 +39,8 @@ namespace ObleNo.Tests
             Assert.Equal("Anna", row.GetMemberValue("Name"));
 
             dynamic dyn = row;
-            Assert.Throws<System.ArgumentException>(() => dyn.Name = "Bob");
+            dyn.Name = "Bob";
+            Assert.Equal("Bob", row.GetMemberValue("Name"));
         }
 
         [Fact]
@@ -53,6 +54,7 @@ namespace ObleNo.Tests
             Assert.Throws<RuntimeBinderException>(() => (object)dyn.Missing);
             Assert.Null(row.GetMemberValue("Missing"));
             Assert.Equal(0, row.GetMemberValue<int>("Missing"));
+            Assert.Equal(0, row.GetMemberValue<int>("Empty"));
             Assert.Equal(new[] { "Empty" }, row.GetDynamicMemberNames());
         }
     }

@@ -44,8 +44,8 @@ namespace ObleNo.DTO.DynamicQuery
 
         public override bool TrySetMember(SetMemberBinder binder, object value)
         {
-            // Dictionary.Add throws ArgumentException on a duplicate key, so setting the same
-            // dynamic member twice throws, unlike TryAdd.
+            // Setting a member that is already present replaces its value, unlike TryAdd.
+            DynamicContext?.Remove(binder.Name);
             DynamicContext?.Add(binder.Name, DynamicContextObject.CreateDynamic(value));
             return true;
         }
@@ -71,12 +71,12 @@ namespace ObleNo.DTO.DynamicQuery
         }
 
         /// <summary>
-        /// An absent key yields default(T), for example 0 for int. The cast unboxes, so reading a
-        /// stored long as int throws InvalidCastException.
+        /// An absent key or a null value yields default(T), for example 0 for int. The cast unboxes,
+        /// so reading a stored long as int throws InvalidCastException.
         /// </summary>
         public T GetMemberValue<T>(string propertyName)
         {
-            if (!DynamicContext.TryGetValue(propertyName, out var obj))
+            if (!DynamicContext.TryGetValue(propertyName, out var obj) || obj == null)
                 return default;
 
             return (T)obj?.UntypedValue;
