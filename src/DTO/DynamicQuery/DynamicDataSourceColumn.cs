@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Runtime.Serialization;
 using System.Xml.Serialization;
 
@@ -30,10 +31,10 @@ namespace ObleNo.DTO.DynamicQuery
         /// </summary>
         public string TypeName
         {
-            get => Type.FullName;
+            get => Type?.FullName;
             // Type.GetType with a name that is not assembly-qualified resolves only types from the
-            // calling assembly or the core library. Any other type yields null.
-            set => Type = Type.GetType(value);
+            // calling assembly or the core library, so other loaded assemblies are searched next.
+            set => Type = Type.GetType(value) ?? AppDomain.CurrentDomain.GetAssemblies().Select(x => x.GetType(value)).FirstOrDefault(x => x != null);
         }
 
         public DynamicDataSourceColumn(int index, string name, Type type)
