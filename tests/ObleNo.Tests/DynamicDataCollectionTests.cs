@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
+using System.Runtime.Serialization;
 using ObleNo.DTO.DynamicQuery;
 using Xunit;
 using static ObleNo.DTO.DynamicQuery.QueryWhere;
@@ -99,6 +101,18 @@ namespace ObleNo.Tests
             Assert.Equal(4, collection.QueryInfo.RecordsTotal);
         }
 
+        [Fact]
+        public void StepsWithNothingToDoLeaveNothingPendingToSerialize()
+        {
+            var collection = new DynamicDataCollection();
+            var serializer = new DataContractSerializer(typeof(DynamicDataCollection));
+
+            collection.ApplySorting(new QuerySort[0]);
+            serializer.WriteObject(new MemoryStream(), collection);
+            collection.ApplyQuerySettings(new QuerySettings());
+            serializer.WriteObject(new MemoryStream(), collection);
+        }
+
         [Theory]
         [InlineData(PredicateOperator.Equals, "BOB", true, "bob")]
         [InlineData(PredicateOperator.Equals, "BOB", false, "")]
@@ -193,6 +207,14 @@ namespace ObleNo.Tests
             };
 
             Assert.Equal(new[] { "Anna", "bob" }, Where(node));
+
+            node.Predicate = new List<QueryWhere>
+            {
+                Leaf("Name", PredicateOperator.Equals, DynamicContextObject.Create("bob"), PredicateCondition.Or),
+                Leaf("Name", PredicateOperator.Equals, DynamicContextObject.Create("dora"), PredicateCondition.Or),
+            };
+
+            Assert.Equal(new[] { "bob", "dora" }, Where(node));
         }
 
         [Fact]

@@ -128,9 +128,13 @@ namespace ObleNo.DTO.DynamicQuery
 
             // A complex node ignores its own Field, Operator and Value. Its children join the
             // accumulated predicate in list order, each using its own Condition. An unrecognised
-            // condition falls back to And.
+            // condition falls back to And. A first child joined with Or starts from false, so it
+            // keeps only its own matches.
             if (queryWhere.IsComplex && queryWhere.Predicate?.Any() == true)
             {
+                if (queryWhere.Predicate.First().Condition == QueryWhere.PredicateCondition.Or)
+                    predicate = PredicateBuilderExtension.False<DynamicDataRow>();
+
                 queryWhere.Predicate.ForEach(predicateWhere =>
                 {
                     switch (predicateWhere.Condition)
@@ -296,7 +300,7 @@ namespace ObleNo.DTO.DynamicQuery
         }
 
         /// <summary>
-        /// A missing field gives a null left side, which fails StartsWith, EndsWith and Contains.
+        /// A missing field or a null filter value fails StartsWith, EndsWith and Contains.
         /// Operators with no case here act as Contains.
         /// </summary>
         private bool MatchString(string leftString, string rightString, QueryWhere queryWhere)
@@ -315,16 +319,16 @@ namespace ObleNo.DTO.DynamicQuery
                     return leftValue != rightValue;
 
                 case QueryWhere.PredicateOperator.StartsWith:
-                    return leftValue?.StartsWith(rightValue) == true;
+                    return rightValue != null && leftValue?.StartsWith(rightValue) == true;
 
                 case QueryWhere.PredicateOperator.EndsWith:
-                    return leftValue?.EndsWith(rightValue) == true;
+                    return rightValue != null && leftValue?.EndsWith(rightValue) == true;
 
                 case QueryWhere.PredicateOperator.Contains:
-                    return leftValue?.Contains(rightValue) == true;
+                    return rightValue != null && leftValue?.Contains(rightValue) == true;
 
                 default:
-                    return leftValue?.Contains(rightValue) == true;
+                    return rightValue != null && leftValue?.Contains(rightValue) == true;
             }
         }
 
@@ -336,7 +340,8 @@ namespace ObleNo.DTO.DynamicQuery
 
         public void ApplySorting(QuerySettings querySettings, bool materializeAfter = true)
         {
-            if (querySettings is null)
+            // As in ApplyWhere, an empty sort list returns before creating a pending query.
+            if (querySettings is null || querySettings.Sorts?.Any() != true)
                 return;
 
             // Continuing from a pending query keeps filters that were applied with
@@ -392,8 +397,8 @@ namespace ObleNo.DTO.DynamicQuery
             if (querySettings.Take.HasValue)
                 _currentQueryable = _currentQueryable.Take(querySettings.Take.Value);
 
-            // Without Skip or Take the query stays pending even when materializeAfter is true.
-            if ((querySettings.Skip.HasValue || querySettings.Take.HasValue) && materializeAfter)
+            // Without Skip or Take the rows are still materialized, so no query stays pending.
+            if (materializeAfter)
             {
                 if (materializeAfter)
                 {
