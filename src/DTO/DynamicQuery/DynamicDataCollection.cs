@@ -251,16 +251,16 @@ namespace ObleNo.DTO.DynamicQuery
             switch (queryWhere.Value)
             {
                 case DynamicContextObject<string> valueString:
-                    return MatchString(row.GetMemberValue<string>(queryWhere.Field), valueString?.Value, queryWhere);
+                    return MatchString(row.GetMemberValue<string>(queryWhere.Field), valueString.Value, queryWhere);
 
                 case DynamicContextObject<double> valueDouble:
-                    return MatchDouble(row.GetMemberValue<double>(queryWhere.Field), valueDouble?.Value, queryWhere);
+                    return MatchDouble(row.GetMemberValue<double>(queryWhere.Field), valueDouble.Value, queryWhere);
 
                 case DynamicContextObject<int> valueInt:
-                    return MatchInt(row.GetMemberValue<int>(queryWhere.Field), valueInt?.Value, queryWhere);
+                    return MatchInt(row.GetMemberValue<int>(queryWhere.Field), valueInt.Value, queryWhere);
 
                 case DynamicContextObject<decimal> valueDecimal:
-                    return MatchDecimal(row.GetMemberValue<decimal>(queryWhere.Field), valueDecimal?.Value, queryWhere);
+                    return MatchDecimal(row.GetMemberValue<decimal>(queryWhere.Field), valueDecimal.Value, queryWhere);
 
                 default:
                     // Any other Value is compared with Equals against the stored value. Operator
@@ -348,29 +348,26 @@ namespace ObleNo.DTO.DynamicQuery
             // materializeAfter set to false.
             _currentQueryable = _currentQueryable ?? Data.AsQueryable();
 
-            if (querySettings.Sorts?.Any() == true)
+            var firstSort = querySettings.Sorts.First();
+
+            // The first entry becomes the primary key and later entries break ties. Keys are
+            // compared as objects, so every value in a sorted column must be mutually
+            // comparable. A missing field yields null, which sorts first when ascending.
+            var orderedQueryable = firstSort.Direction == QuerySortDirection.Ascending ? _currentQueryable.OrderBy(x => x.GetMemberValue(firstSort.PropertyName)) : _currentQueryable.OrderByDescending(x => x.GetMemberValue(firstSort.PropertyName));
+
+            querySettings.Sorts.Skip(1).ToList().ForEach(y =>
             {
-                var firstSort = querySettings.Sorts.First();
+                orderedQueryable = y.Direction == QuerySortDirection.Ascending ? orderedQueryable.ThenBy(x => x.GetMemberValue(y.PropertyName)) : orderedQueryable.ThenByDescending(x => x.GetMemberValue(y.PropertyName));
+            });
 
-                // The first entry becomes the primary key and later entries break ties. Keys are
-                // compared as objects, so every value in a sorted column must be mutually
-                // comparable. A missing field yields null, which sorts first when ascending.
-                var orderedQueryable = firstSort.Direction == QuerySortDirection.Ascending ? _currentQueryable.OrderBy(x => x.GetMemberValue(firstSort.PropertyName)) : _currentQueryable.OrderByDescending(x => x.GetMemberValue(firstSort.PropertyName));
+            _currentQueryable = orderedQueryable;
 
-                querySettings.Sorts.Skip(1).ToList().ForEach(y =>
-                {
-                    orderedQueryable = y.Direction == QuerySortDirection.Ascending ? orderedQueryable.ThenBy(x => x.GetMemberValue(y.PropertyName)) : orderedQueryable.ThenByDescending(x => x.GetMemberValue(y.PropertyName));
-                });
-
-                _currentQueryable = orderedQueryable.AsQueryable();
-
-                // When not materialized, the ordering stays pending so that pagination can build
-                // on it.
-                if (materializeAfter)
-                {
-                    Data = orderedQueryable.ToList();
-                    _currentQueryable = null;
-                }
+            // When not materialized, the ordering stays pending so that pagination can build
+            // on it.
+            if (materializeAfter)
+            {
+                Data = orderedQueryable.ToList();
+                _currentQueryable = null;
             }
         }
 
@@ -400,11 +397,8 @@ namespace ObleNo.DTO.DynamicQuery
             // Without Skip or Take the rows are still materialized, so no query stays pending.
             if (materializeAfter)
             {
-                if (materializeAfter)
-                {
-                    Data = _currentQueryable.ToList();
-                    _currentQueryable = null;
-                }
+                Data = _currentQueryable.ToList();
+                _currentQueryable = null;
             }
         }
 
@@ -424,7 +418,7 @@ namespace ObleNo.DTO.DynamicQuery
 
             // Each top-level entry adds its own Where call, so a row must pass every entry to
             // remain.
-            querySettings.Where?.ForEach(x => { _currentQueryable = _currentQueryable.Where(CreatePredicate(x)); });
+            querySettings.Where.ForEach(x => { _currentQueryable = _currentQueryable.Where(CreatePredicate(x)); });
 
             if (materializeAfter)
             {
