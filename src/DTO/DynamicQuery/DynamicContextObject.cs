@@ -33,7 +33,7 @@ namespace ObleNo.DTO.DynamicQuery
 
             // Only these type codes go through the typed factory. Every other type, such as long
             // or byte, takes the reflective path below.
-            switch (Type.GetTypeCode(value.GetType()))
+            switch (Type.GetTypeCode(type))
             {
                 case TypeCode.Int32:
                     return Create((int)value);

@@ -79,7 +79,7 @@ namespace ObleNo.DTO.DynamicQuery
             if (!DynamicContext.TryGetValue(propertyName, out var obj) || obj == null)
                 return default;
 
-            return (T)obj?.UntypedValue;
+            return (T)obj.UntypedValue;
         }
     }
 }
