@@ -47,9 +47,7 @@ namespace ObleNo.DTO.Common
         /// </summary>
         public Exception GetException()
         {
-            var exInner = InnerException?.GetException();
-            var ex = new Exception(ToString(), exInner);
-            return ex;
+            return new Exception(ToString(), InnerException?.GetException());
         }
     }
 }

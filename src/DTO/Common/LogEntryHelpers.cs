@@ -1,5 +1,4 @@
 using System;
-using ObleNo.DTO.Common;
 
 namespace ObleNo.DTO.Common
 {

@@ -306,8 +306,7 @@ namespace ObleNo.DTO.Common
         /// </summary>
         public Result<O> Map<O>()
         {
-            var r = new Result<O>(this);
-            return r;
+            return new Result<O>(this);
         }
     }
 
