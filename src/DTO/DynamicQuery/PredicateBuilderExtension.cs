@@ -17,17 +17,17 @@ namespace ObleNo.DTO.DynamicQuery
         {
             // Both bodies are rebound to one new parameter. Otherwise the merged body would
             // reference two unrelated parameters and compiling it would fail.
-            var invokedExpr = Expression.Parameter(typeof(T));
-            var body1 = new ReplaceExpressionVisitor(expr1.Parameters[0], invokedExpr)
+            var parameter = Expression.Parameter(typeof(T));
+            var body1 = new ReplaceExpressionVisitor(expr1.Parameters[0], parameter)
                 .Visit(expr1.Body);
-            var body2 = new ReplaceExpressionVisitor(expr2.Parameters[0], invokedExpr)
+            var body2 = new ReplaceExpressionVisitor(expr2.Parameters[0], parameter)
                 .Visit(expr2.Body);
 
             // Visit returns null only for a null body, in which case expr1 is returned unchanged.
             if (body1 != null && body2 != null)
                 return Expression.Lambda<Func<T, bool>>(Expression.AndAlso(body1,
                         body2),
-                    invokedExpr);
+                    parameter);
 
             return expr1;
         }
@@ -51,15 +51,15 @@ namespace ObleNo.DTO.DynamicQuery
             this Expression<Func<T, bool>> expr1,
             Expression<Func<T, bool>> expr2)
         {
-            var invokedExpr = Expression.Parameter(typeof(T));
-            var body1 = new ReplaceExpressionVisitor(expr1.Parameters[0], invokedExpr)
+            var parameter = Expression.Parameter(typeof(T));
+            var body1 = new ReplaceExpressionVisitor(expr1.Parameters[0], parameter)
                 .Visit(expr1.Body);
-            var body2 = new ReplaceExpressionVisitor(expr2.Parameters[0], invokedExpr)
+            var body2 = new ReplaceExpressionVisitor(expr2.Parameters[0], parameter)
                 .Visit(expr2.Body);
 
             if (body1 != null && body2 != null)
                 return Expression.Lambda<Func<T, bool>>(Expression.OrElse(body1, body2),
-                    invokedExpr);
+                    parameter);
 
             return expr1;
         }
